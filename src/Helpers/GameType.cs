@@ -1,0 +1,13 @@
+/*
+ * Lottery games listed: Loto, EuroMillions, MegaMillions and PowerBall.
+ */
+namespace ResultatsLotoApp.Helpers
+{
+    public enum GameType
+    {
+        Loto,
+        EuroMillions,
+        MegaMillions,
+        PowerBall,
+    }
+}
