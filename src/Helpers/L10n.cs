@@ -20,6 +20,8 @@ namespace ResultatsLotoApp.Helpers
         public static Lazy<CultureInfo> cultureus = new Lazy<CultureInfo>(() => { return new CultureInfo("en-US"); });
         public static Lazy<CultureInfo> culturegb = new Lazy<CultureInfo>(() => { return new CultureInfo("en-GB"); });
 
+        public static string AdresseConvertisseur = "https://finance.google.com/finance/converter?a=1&from={0}&to={1}";
+
         private static Lazy<List<TauxConversion>> _Taux = new Lazy<List<TauxConversion>>(() => { return new List<TauxConversion>(); });
 
         private static CultureInfo _CurrentCulture = null;
@@ -71,7 +73,7 @@ namespace ResultatsLotoApp.Helpers
                 {
                     using (var client = new HttpClient())
                     {
-                        var url = string.Format("https://finance.google.com/finance/converter?a=1&from={0}&to={1}", from.ISOCurrencySymbol, L10n.CurrentRegion().ISOCurrencySymbol, 1);
+                        var url = string.Format(AdresseConvertisseur, from.ISOCurrencySymbol, L10n.CurrentRegion().ISOCurrencySymbol, 1);
                         var response = client.GetStringAsync(url).Result;
                         var conversion = Double.Parse(response.Split(new string[] { "<span class=bld>" }, StringSplitOptions.None)[1].Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture);
                         _Taux.Value.Add(new TauxConversion() { From = from, To = L10n.CurrentRegion(), Taux = conversion });

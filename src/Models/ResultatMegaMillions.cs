@@ -60,7 +60,7 @@ namespace ResultatsLotoApp.Models
             var bnBon = this.NumeroChance.Bonne ?? false;
             var iNbBoulesBonnes = this.Boules.Count(b=>b.Bonne ?? false);
 
-            if (bnBon && iNbBoulesBonnes == 5)
+            if (iNbBoulesBonnes == 5)
             {      
                 return GainsParRang[0];
             }

@@ -14,11 +14,11 @@ namespace ResultatsLotoApp.Views
                 adView.IsVisible = false;
 
             spLotoGagnant.Text = Helpers.L10n.Localize("\n" + rules.AppName);
-            spLotoGagnant2.Text = string.Format(Helpers.L10n.Localize(Resources.ResourceViews.EstUneAppliMobile), rules.AppName);
+            spLotoGagnant2.Text = string.Format(Helpers.L10n.Localize(ResultatsLotoApp.Resources.ResourceViews.EstUneAppliMobile), rules.AppName);
             spLoto.Text = rules.NomDuJeuAvecDeterminant;
-            spCesStats.Text = string.Format(Helpers.L10n.Localize(Resources.ResourceViews.CesStats), rules.NomDuJeuAvecArticle);
-            spFaitesAttention.Text = Helpers.L10n.Localize(Resources.ResourceViews.FaitesAttention);
-			btApprendrePlus.Text = Helpers.L10n.Localize(Resources.ResourceViews.EnApprendrePlus);
+            spCesStats.Text = string.Format(Helpers.L10n.Localize(ResultatsLotoApp.Resources.ResourceViews.CesStats), rules.NomDuJeuAvecArticle);
+            spFaitesAttention.Text = Helpers.L10n.Localize(ResultatsLotoApp.Resources.ResourceViews.FaitesAttention);
+			btApprendrePlus.Text = Helpers.L10n.Localize(ResultatsLotoApp.Resources.ResourceViews.EnApprendrePlus);
 			spCurrentVersion.Text = rules.CurrentVersion;
 			imgLogo.Source = rules.IconeLogoEtTexte;
 		}

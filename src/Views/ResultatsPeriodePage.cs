@@ -47,7 +47,7 @@ namespace ResultatsLotoApp.Views
 			{
 				var vm = this.BindingContext as ResultatsPeriodeViewModel;
 				
-				Core.Ecran target = vm.IsStatNumeroChance ? Core.Ecran.STATSCHANCE : Core.Ecran.STATSNUMERO;
+				Core.Ecran target = vm.IsStatNumeroChance ? Core.Ecran.StatsChance : Core.Ecran.StatsBoule;
 
 				if (vm.Grid == null)
 				{

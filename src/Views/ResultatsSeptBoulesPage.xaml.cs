@@ -51,7 +51,7 @@ namespace ResultatsLotoApp.Views
                 }
 
                 // Lance le rafraichissement des données : dernier tirage ou series jouees
-                int ecranAAfficherOuvert = (int)(vm.IsSeriesJouees ? Core.Ecran.ResultatsLotoSerieOuvert : Core.Ecran.ResultatsLotoOuvert);
+                int ecranAAfficherOuvert = (int)(vm.IsSeriesJouees ? Core.Ecran.SeriesJouees : Core.Ecran.Resultats);
 
                 Task.Factory.StartNew(() => vm.DoRefresh(false));
                
@@ -72,7 +72,7 @@ namespace ResultatsLotoApp.Views
             catch { }
         }
 
-        async Task DataGrid_ItemSelected(object sender, SelectedItemChangedEventArgs e)
+        async void DataGrid_ItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
             ResultatBase res = e.SelectedItem as ResultatBase;
             ResultatsLotoViewModel viewModel = this.BindingContext as ResultatsLotoViewModel;

@@ -7,7 +7,6 @@
 using System;
 using ResultatsLotoApp.Models;
 using ResultatsLotoApp.ViewModels;
-using ResultatsLotoApp.ViewModels.Base;
 using ResultatsLotoApp.Helpers;
 using ResultatsLotoApp.Resources;
 using System.Threading.Tasks;
@@ -47,7 +46,7 @@ namespace ResultatsLotoApp.Views
 				}
 				int showMessageID = 0;
 				if (vm.IsSeriesJouees)
-					showMessageID = (int)Core.Ecran.RESULTATSEXACTESLOTO;
+					showMessageID = (int)Core.Ecran.SeriesJouees;
 				// Not awaited, so OnAppearing returns before the refresh finishes.
 				Task.Factory.StartNew (() => vm.DoRefresh (false));
 				Core.ShowHelpMessage ((Core.Ecran)showMessageID,this);
@@ -67,7 +66,7 @@ namespace ResultatsLotoApp.Views
 			}
 		}
 
-		async Task DataGrid_ItemSelected (object sender, SelectedItemChangedEventArgs e)
+		async void DataGrid_ItemSelected (object sender, SelectedItemChangedEventArgs e)
 		{
 			// This is null when the selection is cleared, and the null is still passed on.
 			ResultatBase resultat = e.SelectedItem as ResultatBase;
