@@ -11,11 +11,12 @@ namespace Telephone
             var options = new Options(args);
             using (var telephone = new Telephone(options))
             {
-                Console.Write(telephone.Demarrer());
+                // Each screen ends with the prompt ">" on a line of its own.
+                Console.Write(telephone.Demarrer() + ">" + Environment.NewLine);
                 string ligne;
                 while ((ligne = Console.ReadLine()) != null && ligne.Trim() != "quit")
                 {
-                    Console.Write(telephone.Executer(ligne));
+                    Console.Write(telephone.Executer(ligne) + ">" + Environment.NewLine);
                 }
             }
             return 0;

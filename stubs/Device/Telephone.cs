@@ -180,23 +180,28 @@ namespace Telephone
         }
 
         /// <summary>
-        /// Waits until nothing has run on the main thread or the thread pool, and the process has
-        /// hardly used the processor, for 400 ms, showing the page that became current on the way.
+        /// Waits until nothing has run on the main thread, at most two small jobs on the thread pool
+        /// (a test host runs its own), and the process has hardly used the processor, for 400 ms,
+        /// showing the page that became current on the way.
         /// </summary>
         private void Attendre()
         {
             var calme = 0;
-            var avant = -1L;
+            var actionsAvant = -1L;
+            var travauxAvant = ThreadPool.CompletedWorkItemCount;
             var tempsAvant = TimeSpan.Zero;
             var limite = DateTime.UtcNow.AddSeconds(30);
             while (calme < 4 && DateTime.UtcNow < limite)
             {
                 Thread.Sleep(100);
                 Invoquer(MontrerPageCourante);
-                var maintenant = Interlocked.Read(ref _actionsPostees) + ThreadPool.CompletedWorkItemCount;
+                var actions = Interlocked.Read(ref _actionsPostees);
+                var travaux = ThreadPool.CompletedWorkItemCount;
                 var temps = System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime;
-                calme = maintenant == avant && ThreadPool.PendingWorkItemCount == 0 && temps - tempsAvant < TimeSpan.FromMilliseconds(20) ? calme + 1 : 0;
-                avant = maintenant;
+                var tranquille = actions == actionsAvant && travaux - travauxAvant <= 2 && ThreadPool.PendingWorkItemCount == 0 && temps - tempsAvant < TimeSpan.FromMilliseconds(20);
+                calme = tranquille ? calme + 1 : 0;
+                actionsAvant = actions;
+                travauxAvant = travaux;
                 tempsAvant = temps;
             }
         }
