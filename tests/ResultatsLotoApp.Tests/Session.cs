@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -8,6 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using ResultatsLotoApp.Data;
 using ResultatsLotoApp.Models;
+using Newtonsoft.Json;
 using Server;
 using Xunit;
 
@@ -60,6 +62,24 @@ namespace ResultatsLotoApp.Tests
         /// The last screen printed.
         /// </summary>
         public string Ecran { get; private set; }
+
+        /// <summary>
+        /// Stores a value as the app stores it (SharedParameter's key and JSON), before the start.
+        /// </summary>
+        public void Semer(string cle, object valeur)
+        {
+            var reglages = File.Exists(Reglages) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Reglages)) : new Dictionary<string, string>();
+            reglages[cle + "Json"] = JsonConvert.SerializeObject(valeur);
+            File.WriteAllText(Reglages, JsonConvert.SerializeObject(reglages));
+        }
+
+        /// <summary>
+        /// The numbers of each row of the grid on screen, the row's own touch number left out.
+        /// </summary>
+        public List<string> Lignes()
+        {
+            return Regex.Matches(Ecran, @"^\[\d+\] (\d.*)$", RegexOptions.Multiline).Select(m => m.Groups[1].Value.Trim()).ToList();
+        }
 
         public string Demarrer()
         {
