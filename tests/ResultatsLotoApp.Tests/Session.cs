@@ -9,6 +9,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using ResultatsLotoApp.Data;
 using ResultatsLotoApp.Models;
+using ResultatsLotoApp.Rules;
 using Newtonsoft.Json;
 using Server;
 using Xunit;
@@ -79,6 +80,29 @@ namespace ResultatsLotoApp.Tests
         public List<string> Lignes()
         {
             return Regex.Matches(Ecran, @"^\[\d+\] (\d.*)$", RegexOptions.Multiline).Select(m => m.Groups[1].Value.Trim()).ToList();
+        }
+
+        /// <summary>
+        /// Touches the selection button of a number's row, and gives the button's new text.
+        /// </summary>
+        public string Selectionner(int numero)
+        {
+            var bouton = Regex.Match(Ecran, @"^\[\d+\] " + numero + @" \|.*\[(\d+) ([^\]]+)\]$", RegexOptions.Multiline);
+            Faire("tap " + bouton.Groups[1].Value);
+            return Regex.Match(Ecran, @"^\[\d+\] " + numero + @" \|.*\[\d+ ([^\]]+)\]$", RegexOptions.Multiline).Groups[1].Value;
+        }
+
+        /// <summary>
+        /// Stores a played grid not yet checked, as if played on that date.
+        /// </summary>
+        public void SemerGrilleJouee(string boules, string chances, DateTime creation)
+        {
+            var regles = (Jeu == "loto" ? new RuleLoto() : Jeu == "euromillions" ? new RuleEuroMillions() : Jeu == "megamillions" ? (ARuleBase)new RuleMegaMillions() : new RulePowerBall()).Rules;
+            var grille = regles.GetResultatInstance(null, boules.Split('-').Select(n => new Boule { Numero = int.Parse(n) }).ToList(),
+                chances.Split('-').Select(n => new Boule { Numero = int.Parse(n), IsNumeroChance = true }).ToList());
+            grille._dateCreation = creation;
+            grille.IsSelected = true;
+            Semer("SeriesJouees", regles.FactoryResultatsList(new List<ResultatBase> { grille }));
         }
 
         public string Demarrer()

@@ -44,16 +44,6 @@ namespace ResultatsLotoApp.Tests
             return File.ReadAllLines(session.FichierTirages).Skip(1).Take(nombre).Select(l => l.Split(';')).ToList();
         }
 
-        /// <summary>
-        /// Touches the selection button of a number's row, and gives the button's new text.
-        /// </summary>
-        private static string Selectionner(Session session, int numero)
-        {
-            var bouton = Regex.Match(session.Ecran, @"^\[\d+\] " + numero + @" \|.*\[(\d+) ([^\]]+)\]$", RegexOptions.Multiline);
-            session.Faire("tap " + bouton.Groups[1].Value);
-            return Regex.Match(session.Ecran, @"^\[\d+\] " + numero + @" \|.*\[\d+ ([^\]]+)\]$", RegexOptions.Multiline).Groups[1].Value;
-        }
-
         [Theory]
         [InlineData("loto", 49)]
         [InlineData("euromillions", 50)]
@@ -76,14 +66,14 @@ namespace ResultatsLotoApp.Tests
                 occurrences = session.Lignes().Select(l => int.Parse(l.Split(" | ")[1])).ToList();
                 Assert.Equal(occurrences.OrderByDescending(n => n), occurrences);
 
-                Assert.Equal(new[] { "Oui", "Sûre", "Non", "Peut-être" }, Enumerable.Range(0, 4).Select(i => Selectionner(session, 1)));
+                Assert.Equal(new[] { "Oui", "Sûre", "Non", "Peut-être" }, Enumerable.Range(0, 4).Select(i => session.Selectionner(1)));
                 foreach (var numero in Enumerable.Range(1, 5))
                 {
-                    Selectionner(session, numero);
-                    Assert.Equal("Sûre", Selectionner(session, numero));
+                    session.Selectionner(numero);
+                    Assert.Equal("Sûre", session.Selectionner(numero));
                 }
-                Selectionner(session, 6);
-                Assert.Equal("Non", Selectionner(session, 6));
+                session.Selectionner(6);
+                Assert.Equal("Non", session.Selectionner(6));
                 Assert.Contains("TOAST Vous ne pouvez pas avoir plus de 5 numéro(s) « Sûre »", session.Ecran);
 
                 session.Toucher("7 | ");
@@ -108,8 +98,8 @@ namespace ResultatsLotoApp.Tests
 
                 foreach (var numero in Enumerable.Range(1, nbChances + 1))
                 {
-                    Selectionner(session, numero);
-                    Assert.Equal(numero <= nbChances ? "Sûre" : "Non", Selectionner(session, numero));
+                    session.Selectionner(numero);
+                    Assert.Equal(numero <= nbChances ? "Sûre" : "Non", session.Selectionner(numero));
                 }
                 Assert.Contains("TOAST Vous ne pouvez pas avoir plus de " + nbChances + " numéro(s) « Sûre »", session.Ecran);
             }
