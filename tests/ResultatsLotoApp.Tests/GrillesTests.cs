@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using ResultatsLotoApp.Models;
+using ResultatsLotoApp.Utils;
+using Xamarin.Forms;
 using Xunit;
 
 namespace ResultatsLotoApp.Tests
@@ -160,6 +164,35 @@ namespace ResultatsLotoApp.Tests
                 session.Faire("yes");
                 Assert.Contains("PUB vidéo récompensée regardée", session.Ecran);
                 Assert.Contains("Actuels : 15", session.Ecran);
+            }
+        }
+
+        private static IEnumerable<Element> Vues(Element element)
+        {
+            return ((IElementController)element).LogicalChildren.SelectMany(e => new[] { e }.Concat(Vues(e)));
+        }
+
+        [Fact]
+        public void LesBoutonsEtLesNumerosJouesOntLeursCouleurs()
+        {
+            using (var session = new Session(Session.JeuDuProcessus))
+            {
+                session.SemerGrilleJouee("1-2-5-14-29", "9", new DateTime(2026, 12, 1));
+                session.Demarrer();
+                session.Toucher("Statistiques boules");
+                session.Selectionner(1);
+                session.Selectionner(1);
+                session.Selectionner(2);
+                var boutons = Vues(session.Page).OfType<ExtendedButton>().ToList();
+                Assert.Equal(Color.FromHex(Colors.Vert), boutons.Single(b => b.Identifiant == 1).BackgroundColor);
+                Assert.Equal(Color.FromHex(Colors.Jaune), boutons.Single(b => b.Identifiant == 2).BackgroundColor);
+
+                session.Toucher("Grilles jouées");
+                var numeros = Vues(session.Page).OfType<Label>().Where(l => l.BindingContext is ResultatBase).ToList();
+                var sorti = numeros.First(l => l.Text == "5");
+                Assert.Equal(Color.FromHex(Colors.Vert), sorti.TextColor);
+                Assert.Equal(FontAttributes.Bold, sorti.FontAttributes);
+                Assert.Equal(Color.FromHex(Colors.Rouge), numeros.First(l => l.Text == "1").TextColor);
             }
         }
 

@@ -57,6 +57,11 @@ namespace ResultatsLotoApp.Tests
 
         public string Reglages { get { return Path.Combine(Dossier, "reglages.json"); } }
 
+        /// <summary>
+        /// The page on screen, for the game of this process.
+        /// </summary>
+        public Xamarin.Forms.Page Page { get { return _telephone.PageAffichee; } }
+
         public string FichierTirages { get { return Path.Combine(Dossier, Jeu + ".csv"); } }
 
         /// <summary>
