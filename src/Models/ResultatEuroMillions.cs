@@ -42,7 +42,7 @@ namespace ResultatsLotoApp.Models
                     this.GainsParRang.Add(double.Parse(tab[15 + 3 * rang], L10n.culturefr.Value));
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Une ligne illisible donne un tirage sans date, que le téléchargement écarte.
                 this.DateTirage = null;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using ResultatsLotoApp.Helpers;
 using ResultatsLotoApp.ViewModels;
 using Xamarin.Forms;
@@ -34,7 +35,7 @@ namespace ResultatsLotoApp.Tests
         }
 
         [Fact]
-        public void ChaquePageSeConstruit()
+        public async Task ChaquePageSeConstruit()
         {
             using (var session = new Session(Session.JeuDuProcessus))
             {
@@ -54,7 +55,7 @@ namespace ResultatsLotoApp.Tests
 
                 foreach (var fabrique in fabriques)
                 {
-                    Assert.NotNull(Device.InvokeOnMainThreadAsync(fabrique).Result);
+                    Assert.NotNull(await Device.InvokeOnMainThreadAsync(fabrique));
                 }
             }
         }

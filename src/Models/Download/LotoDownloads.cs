@@ -36,7 +36,7 @@ namespace ResultatsLotoApp.Models.Download
                         .ToList();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Core.Notifier(L10n.Localize(ResourceMenu.ErreurSurvenueRecupResultats));
                 return new List<ResultatBase>();
