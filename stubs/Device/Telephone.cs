@@ -290,7 +290,7 @@ namespace Telephone
             liste.IsRefreshing = true;
         }
 
-        private static IEnumerable<Element> Descendants(Element element)
+        public static IEnumerable<Element> Descendants(Element element)
         {
             return ((IElementController)element).LogicalChildren.SelectMany(e => new[] { e }.Concat(Descendants(e)));
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using ResultatsLotoApp.Models;
@@ -167,11 +166,6 @@ namespace ResultatsLotoApp.Tests
             }
         }
 
-        private static IEnumerable<Element> Vues(Element element)
-        {
-            return ((IElementController)element).LogicalChildren.SelectMany(e => new[] { e }.Concat(Vues(e)));
-        }
-
         [Fact]
         public void LesBoutonsEtLesNumerosJouesOntLeursCouleurs()
         {
@@ -183,12 +177,12 @@ namespace ResultatsLotoApp.Tests
                 session.Selectionner(1);
                 session.Selectionner(1);
                 session.Selectionner(2);
-                var boutons = Vues(session.Page).OfType<ExtendedButton>().ToList();
+                var boutons = Telephone.Telephone.Descendants(session.Page).OfType<ExtendedButton>().ToList();
                 Assert.Equal(Color.FromHex(Colors.Vert), boutons.Single(b => b.Identifiant == 1).BackgroundColor);
                 Assert.Equal(Color.FromHex(Colors.Jaune), boutons.Single(b => b.Identifiant == 2).BackgroundColor);
 
                 session.Toucher("Grilles jouées");
-                var numeros = Vues(session.Page).OfType<Label>().Where(l => l.BindingContext is ResultatBase).ToList();
+                var numeros = Telephone.Telephone.Descendants(session.Page).OfType<Label>().Where(l => l.BindingContext is ResultatBase).ToList();
                 var sorti = numeros.First(l => l.Text == "5");
                 Assert.Equal(Color.FromHex(Colors.Vert), sorti.TextColor);
                 Assert.Equal(FontAttributes.Bold, sorti.FontAttributes);
