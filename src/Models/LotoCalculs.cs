@@ -138,17 +138,17 @@ namespace ResultatsLotoApp.Models
                         }
                     }
                 }
-                // When every unchecked ticket is newer than the latest draw, all of them are
-                // scored, and they then fall back to that latest draw.
+                // When every unchecked ticket is newer than the latest draw, none has its draw
+                // yet: they stay unchecked until it is downloaded.
                 if (!anciennesSeries.Any ()) {
-                    anciennesSeries = DataContext.Instance.SeriesJouees.Where (s => !s.ResultatTirageVerified).ToList ();
+                    return;
                 }
 
                 foreach (var serieJouee in anciennesSeries) {
 
-                    // Takes the first draw in stored list order whose date is after the ticket's
-                    // creation, not the earliest such date.
-                    var tirageCorrespondant = DataContext.Instance.ResultatsCourants.Where (r => r.DateTirage.HasValue && r.DateTirage.Value > serieJouee._dateCreation).FirstOrDefault ();
+                    // Takes the earliest draw whose date is after the ticket's creation, whatever
+                    // the stored list order.
+                    var tirageCorrespondant = DataContext.Instance.ResultatsCourants.Where (r => r.DateTirage.HasValue && r.DateTirage.Value > serieJouee._dateCreation).OrderBy (r => r.DateTirage).FirstOrDefault ();
                  
                     if (tirageCorrespondant == null)
                         tirageCorrespondant = lastTirage;
@@ -357,11 +357,11 @@ namespace ResultatsLotoApp.Models
 
                 List<ResultatBase> resultatsAAnalyser = null;
 
-                // With a draw count, Take keeps the first NbTirages earlier draws in stored list
-                // order. A draw whose own date is null matches nothing, so every count is zero.
+                // With a draw count, Take keeps the NbTirages latest earlier draws. A draw whose
+                // own date is null matches nothing, so every count is zero.
                 if (DataContext.Instance.DatePeriode.NbTirages != 0) {
                     resultatsAAnalyser = tirages.Where (r =>
-                    r.DateTirage.HasValue && r.DateTirage.Value < resultatLoto.DateTirage).Take (DataContext.Instance.DatePeriode.NbTirages).ToList ();
+                    r.DateTirage.HasValue && r.DateTirage.Value < resultatLoto.DateTirage).OrderByDescending (r => r.DateTirage).Take (DataContext.Instance.DatePeriode.NbTirages).ToList ();
                 } else {
                     //On recupere tout les resultats anterieurs a l'actuel et ceux de la periode
                     resultatsAAnalyser = tirages.Where (a =>

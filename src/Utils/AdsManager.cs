@@ -28,7 +28,7 @@ namespace ResultatsLotoApp.Utils
             }
 
 
-            DateTime? lastTimePubShown = SharedParameter<DateTime?>.GetParamValue(ParamName.LastTimePubStatsTiragesPrecedent, DateTime.Now);
+            DateTime? lastTimePubShown = SharedParameter<DateTime?>.GetParamValue(ParamName.LastTimePubStatsTiragesPrecedent, null);
             
             //on compare avec la date du jour pour l'affichage d'une pub par jour 
             if ((lastTimePubShown == null) || (lastTimePubShown.HasValue && lastTimePubShown.Value.Date < DateTime.Now.Date))

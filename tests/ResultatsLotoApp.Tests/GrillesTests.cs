@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using ResultatsLotoApp.Models;
@@ -72,21 +73,18 @@ namespace ResultatsLotoApp.Tests
         }
 
         [Theory]
-        [InlineData("loto", "1-2-5-14-29", "9", "1 | 2 | *5* | *14* | *29* | *9* | 16/12/2026", "53,20 €")]
-        [InlineData("euromillions", "1-2-9-31-33", "2-5", "1 | 2 | *9* | *31* | *33* | *2* | *5* | 15/12/2026", "43,40 €")]
-        public void LesGrillesJoueesSontVerifieesAvecLeTirageQuiLesSuit(string jeu, string boules, string chances, string verifiee, string gain)
+        [InlineData("loto", "1-2-9-10-23", "8", 13, "1 | 2 | *9* | *10* | *23* | *8* | 14/12/2026", "78,30 €")]
+        [InlineData("euromillions", "1-2-4-24-26", "4-5", 10, "1 | 2 | *4* | *24* | *26* | *4* | *5* | 11/12/2026", "39,30 €")]
+        public void LesGrillesJoueesSontVerifieesAvecLeTirageQuiLesSuit(string jeu, string boules, string chances, int jour, string verifiee, string gain)
         {
             using (var session = new Session(jeu))
             {
-                session.SemerGrilleJouee(boules, chances, new DateTime(2026, 12, 1));
+                // Played before the draw before the last one: checked against that draw.
+                session.SemerGrilleJouee(boules, chances, new DateTime(2026, 12, jour));
                 session.Demarrer();
                 session.Toucher("Flash gagnant");
                 session.Toucher("Jouer");
-                // Offline, the grid played today is not checked against the last draw before it
-                // (as the app does online): it waits for its draw, and can still be cancelled.
-                session.ArreterServeur();
-                session.Toucher("Résultats");
-                session.Faire("pull");
+                // The grid played today waits for its draw, and can still be cancelled.
                 session.Toucher("Grilles jouées");
 
                 Assert.Contains("== Grilles jouées (2) ==", session.Ecran);
@@ -129,7 +127,16 @@ namespace ResultatsLotoApp.Tests
                 session.Toucher("Grilles jouées");
                 Assert.StartsWith(string.Join(" | ", Regex.Matches(jouee, @"\d+").Select(m => m.Value)), session.Lignes()[0].Replace("*", string.Empty));
 
-                // Checked against a draw, the grid can't be cancelled any more.
+                // Checked against its draw once it is out, the grid can't be cancelled any more.
+                var lignes = File.ReadAllLines(session.FichierTirages).ToList();
+                var tirage = lignes[1].Split(';');
+                tirage[2] = DateTime.Today.AddDays(1).ToString("dd/MM/yyyy");
+                lignes.Insert(1, string.Join(";", tirage));
+                File.WriteAllLines(session.FichierTirages, lignes);
+                session.Toucher("Résultats");
+                session.Faire("pull");
+                session.Toucher("Grilles jouées");
+                Assert.Contains(" | " + tirage[2], session.Ecran);
                 session.Toucher("Flash gagnant");
                 session.Toucher("Annuler");
                 Assert.Contains("TOAST Le tirage de cette grille a déjà eu lieu : elle ne peut plus être jouée ni annulée.", session.Ecran);
@@ -149,7 +156,7 @@ namespace ResultatsLotoApp.Tests
         {
             using (var session = new Session(jeu))
             {
-                session.SemerGrilleJouee(boules, chances, new DateTime(2026, 12, 1));
+                session.SemerGrilleJouee(boules, chances, new DateTime(2026, 12, 15));
                 session.Demarrer();
                 session.Toucher("Grilles jouées");
                 session.Toucher("Mon compte");
@@ -171,7 +178,7 @@ namespace ResultatsLotoApp.Tests
         {
             using (var session = new Session(Session.JeuDuProcessus))
             {
-                session.SemerGrilleJouee("1-2-5-14-29", "9", new DateTime(2026, 12, 1));
+                session.SemerGrilleJouee("1-2-5-14-29", "9", new DateTime(2026, 12, 15));
                 session.Demarrer();
                 session.Toucher("Statistiques boules");
                 session.Selectionner(1);

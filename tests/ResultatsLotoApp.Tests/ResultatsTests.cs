@@ -62,9 +62,15 @@ namespace ResultatsLotoApp.Tests
         {
             using (var session = new Session(jeu))
             {
-                // The ad before these statistics is due once a day.
-                session.Semer("LastTimePubStatsTiragesPrecedent", new DateTime(2026, 1, 1));
+                // Only the oldest draws at first, so the draws before the newest one come in on a
+                // pull, after the others in the stored list.
+                var fichier = File.ReadAllLines(session.FichierTirages);
+                File.WriteAllLines(session.FichierTirages, fichier.Take(1).Concat(fichier.Skip(31)));
                 session.Demarrer();
+                File.WriteAllLines(session.FichierTirages, fichier);
+                session.Faire("pull");
+
+                // On a new phone, the ad before these statistics is due at the first touch.
 
                 session.Toucher(tirage);
                 Assert.Contains("[yes: Oui] [no: Non]", session.Ecran);
