@@ -53,6 +53,8 @@ namespace ResultatsLotoApp.Models
             }
             catch (Exception ex)
             {
+                // Une ligne illisible donne un tirage sans date, que le téléchargement écarte.
+                this.DateTirage = null;
 
             }
         }

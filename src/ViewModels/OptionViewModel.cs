@@ -112,6 +112,7 @@ namespace ResultatsLotoApp.ViewModels
         public void ValiderParametres()
         {
             var resultats = DataContext.Instance.ResultatsCourants;
+            var datePeriode = SelectedDatePeriode;
 
             if (IsAnalyseDates)
             {
@@ -125,11 +126,13 @@ namespace ResultatsLotoApp.ViewModels
                     return;
                 }
 
-                SelectedDatePeriode.DateDebut = DateDebut;
-                SelectedDatePeriode.DateFin = DateFin;
+                // A period of its own, so that the preset still chosen keeps its number of draws.
+                datePeriode = new DatePeriode();
+                datePeriode.DateDebut = DateDebut;
+                datePeriode.DateFin = DateFin;
 
-                SelectedDatePeriode.IsAnalyseDates = true;
-                SelectedDatePeriode.NbTirages = 0;
+                datePeriode.IsAnalyseDates = true;
+                datePeriode.NbTirages = 0;
             }
 
             else
@@ -143,7 +146,7 @@ namespace ResultatsLotoApp.ViewModels
                 SelectedDatePeriode.IsAnalyseDates = false;
             }
 
-            DataContext.Instance.DatePeriode = SelectedDatePeriode;
+            DataContext.Instance.DatePeriode = datePeriode;
             
             Core.Notifier(L10n.Localize(Resource1.LesParametresOntBienEtePrisEnCompte));
         }
