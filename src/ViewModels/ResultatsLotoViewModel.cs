@@ -182,7 +182,7 @@ namespace ResultatsLotoApp.ViewModels
 
             catch (Exception ex)
             {
-                
+                Core.Notifier(L10n.Localize(ResourceMenu.ErreurSurvenue2));
             }
         }
 
