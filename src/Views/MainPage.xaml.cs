@@ -83,7 +83,7 @@ namespace ResultatsLotoApp.Views
 		{
 			var rulesGame = GameRules.GetRules();
 			lblotogagnant.Text = rulesGame.AppName;
-			imgicone.Source = (ImageSource)(rulesGame.IconeLancementApp);
+			imgicone.Source = rulesGame.IconeLancementApp;
 		}
 
 		/// <summary>

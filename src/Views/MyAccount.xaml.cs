@@ -29,7 +29,7 @@ namespace ResultatsLotoApp.Views
 			}
 
 			lbActuel.Text = L10n.Localize(ResourceViews.Actuels);
-			btRechargerCredits.Text = string.Format(L10n.Localize(ResourceViews.RegarderUnePubPour5Credits), 5);
+			btRechargerCredits.Text = string.Format(L10n.Localize(ResourceViews.RegarderUnePubPour5Credits), MyAccountViewModel.CreditsParPub);
 			lbSimulationEnEuro.Text = string.Format(L10n.Localize(ResourceViews.SimulationsEnEuro), L10n.CurrentCulture().NumberFormat.CurrencySymbol);
 			lbDepensees.Text = L10n.Localize(ResourceViews.Depenseees);
 			lbGains.Text = L10n.Localize(ResourceViews.Gains);

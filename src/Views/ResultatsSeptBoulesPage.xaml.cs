@@ -51,11 +51,11 @@ namespace ResultatsLotoApp.Views
                 }
 
                 // Lance le rafraichissement des données : dernier tirage ou series jouees
-                int ecranAAfficherOuvert = (int)(vm.IsSeriesJouees ? Core.Ecran.SeriesJouees : Core.Ecran.Resultats);
+                var ecranAAfficherOuvert = vm.IsSeriesJouees ? Core.Ecran.SeriesJouees : Core.Ecran.Resultats;
 
                 Task.Factory.StartNew(() => vm.DoRefresh(false));
                
-                Core.ShowHelpMessage((Core.Ecran)ecranAAfficherOuvert, this);
+                Core.ShowHelpMessage(ecranAAfficherOuvert, this);
             }
 
             first = false;

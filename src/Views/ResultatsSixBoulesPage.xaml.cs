@@ -44,12 +44,12 @@ namespace ResultatsLotoApp.Views
 				if (vm.Grid == null) {
 					vm.Grid = this.grid;
 				}
-				int showMessageID = 0;
+				var ecran = Core.Ecran.Resultats;
 				if (vm.IsSeriesJouees)
-					showMessageID = (int)Core.Ecran.SeriesJouees;
+					ecran = Core.Ecran.SeriesJouees;
 				// Not awaited, so OnAppearing returns before the refresh finishes.
 				Task.Factory.StartNew (() => vm.DoRefresh (false));
-				Core.ShowHelpMessage ((Core.Ecran)showMessageID,this);
+				Core.ShowHelpMessage (ecran,this);
 			}
 			first = false;
 		}
