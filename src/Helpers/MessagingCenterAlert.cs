@@ -8,7 +8,6 @@ namespace ResultatsLotoApp.Helpers
     {
         public static void Init()
         {
-            var debugTimeout = DateTime.UtcNow;
         }
 
         public string Title { get; set; }

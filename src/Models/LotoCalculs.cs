@@ -16,7 +16,6 @@ using ResultatsLotoApp.Resources;
 using ResultatsLotoApp.Utils;
 using Xamarin.Forms;
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -192,8 +191,6 @@ namespace ResultatsLotoApp.Models
         {
             if (!DataContext.Instance.ResultatsCourants.Any ())
                 return 0;
-
-            var timer = Stopwatch.StartNew ();
 
             try {
                 var tirages = DataContext.Instance.ResultatsCourants;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ResultatsLotoApp.ViewModels;
-using System.Diagnostics;
 using ResultatsLotoApp.Resources;
 using ResultatsLotoApp.Helpers;
 
@@ -18,7 +17,6 @@ namespace ResultatsLotoApp.Views
         public FlashLotoPage()
         {
             InitializeComponent();
-            var vm = this.BindingContext;
 
             btGenerer.Clicked += BtGenerer_Clicked;
             btJouer.Clicked += BtJouer_Clicked;
@@ -92,7 +90,6 @@ namespace ResultatsLotoApp.Views
         private void BtGenerer_Clicked(object sender, EventArgs e)
         {
             FlashViewModel vm = this.BindingContext as FlashViewModel;
-            var stopwatch = Stopwatch.StartNew();
             vm.GenererSerie();
             AnimationOrdonnanceur();
         }
@@ -131,11 +128,9 @@ namespace ResultatsLotoApp.Views
             List<Animation> listAnims = new List<Animation>();
             var stepTime = 500;
             var listShapes = GetShapes();
-            int i = 0;
             foreach(var tuple in listShapes)
             {
                 listAnims.Add(this.GetShapeAnimation(tuple, goOut));
-                i++;
             }
 
             var animationDuration = (uint)(stepTime);
@@ -157,8 +152,6 @@ namespace ResultatsLotoApp.Views
         Animation GetShapeAnimation(Tuple<XFShapeView.ShapeView, Label> shapeTuple, bool goOut)
         {
 
-            var w = Application.Current.MainPage.Width;
-            var h = Application.Current.MainPage.Height;
             Animation animation = new Animation();
             var shape = shapeTuple.Item1;
             var label = shapeTuple.Item2;
