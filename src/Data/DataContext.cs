@@ -58,10 +58,10 @@ namespace ResultatsLotoApp.Data
         /// </summary>
         public DateTime GetMinDate()
         {
-            var DateTirages = ResultatsCourants.Where(r => r.DateTirage.HasValue).ToList();
-            if (DateTirages.Count > 0)
+            var tiragesDates = ResultatsCourants.Where(r => r.DateTirage.HasValue).ToList();
+            if (tiragesDates.Count > 0)
             {
-                return DateTirages.Min(r => r.DateTirage.Value);
+                return tiragesDates.Min(r => r.DateTirage.Value);
             }
 
             return DateTime.Now;
@@ -115,27 +115,27 @@ namespace ResultatsLotoApp.Data
         {
             // Undated entries sort as DateTime.MaxValue, so they come first, and dated entries
             // follow newest first.
-            var _list = SeriesJouees.OrderByDescending(r => r.DateTirage ?? DateTime.MaxValue).ToList();
-            var x = GameRules.GetRules();
+            var listeSeries = SeriesJouees.OrderByDescending(r => r.DateTirage ?? DateTime.MaxValue).ToList();
+            var rules = GameRules.GetRules();
             // The current GameRules turns the list into the ResultatsCourantsList form that is
             // stored.
-            SharedParameter<ResultatsCourantsList>.SetParamValue(ParamName.SeriesJouees, x.FactoryResultatsList(_list));
+            SharedParameter<ResultatsCourantsList>.SetParamValue(ParamName.SeriesJouees, rules.FactoryResultatsList(listeSeries));
         }
 
         public void SaveResultatsCourants()
         {
             var listeResultats = ResultatsCourants.OrderByDescending(r => r.DateTirage ?? DateTime.MaxValue).ToList();
-            var x = GameRules.GetRules();
-            SharedParameter<ResultatsCourantsList>.SetParamValue(ParamName.ResultatsLoto, x.FactoryResultatsList(listeResultats));
+            var rules = GameRules.GetRules();
+            SharedParameter<ResultatsCourantsList>.SetParamValue(ParamName.ResultatsLoto, rules.FactoryResultatsList(listeResultats));
         }
 
         public List<ResultatBase> GetSeriesJouees()
         {
-            var x = GameRules.GetRules();
-            var series = SharedParameter<ResultatsCourantsList>.GetParamValue(ParamName.SeriesJouees, x.FactoryResultatsList(new List<ResultatBase>()));
+            var rules = GameRules.GetRules();
+            var series = SharedParameter<ResultatsCourantsList>.GetParamValue(ParamName.SeriesJouees, rules.FactoryResultatsList(new List<ResultatBase>()));
             // If nothing is stored, the default passed above is used. A null result gives an empty
             // list.
-            var liste = series == null ? new List<ResultatBase>() : x.GetResultatList(series);
+            var liste = series == null ? new List<ResultatBase>() : rules.GetResultatList(series);
 
             if (liste.Any() && correctBug(liste, ParamName.SeriesJouees))
             {
@@ -149,9 +149,9 @@ namespace ResultatsLotoApp.Data
 
         public List<ResultatBase> GetResultatsCourants()
         {
-            var x = GameRules.GetRules();
-            var resultatsLoto = SharedParameter<ResultatsCourantsList>.GetParamValue(ParamName.ResultatsLoto, x.FactoryResultatsList(new List<ResultatBase>()));
-            var liste = resultatsLoto == null ? new List<ResultatBase>() : x.GetResultatList(resultatsLoto);
+            var rules = GameRules.GetRules();
+            var resultatsLoto = SharedParameter<ResultatsCourantsList>.GetParamValue(ParamName.ResultatsLoto, rules.FactoryResultatsList(new List<ResultatBase>()));
+            var liste = resultatsLoto == null ? new List<ResultatBase>() : rules.GetResultatList(resultatsLoto);
 
             if (liste.Any() && correctBug(liste, ParamName.ResultatsLoto))
             {

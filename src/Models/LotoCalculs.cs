@@ -231,7 +231,7 @@ namespace ResultatsLotoApp.Models
                         // The gap list is a function handed to StatBouleLoto, so GetEcartType runs
                         // only when it calls it; it also records there whether the list stopped at
                         // ten gaps.
-                        Func<StatBouleLoto, List<double>> notAllEcarts = stat => {
+                        Func<StatBouleLoto, List<double>> derniersEcartsAction = stat => {
                             var allEcarts = new List<double> ();
 
                             // One day is added because GetEcartType counts only draws strictly
@@ -241,7 +241,7 @@ namespace ResultatsLotoApp.Models
                             return allEcarts;
                         };
 
-                        numeroChance.Stat = new StatBouleLoto (tiragesNumeroChance.Count, notAllEcarts);
+                        numeroChance.Stat = new StatBouleLoto (tiragesNumeroChance.Count, derniersEcartsAction);
                     }
                 } else {
                     foreach (var boule in BoulesAndStats) {
@@ -249,7 +249,7 @@ namespace ResultatsLotoApp.Models
                                r.Boules.Any (b => b.Equals (boule))).
                                                                         ToList ();
 
-                        Func<StatBouleLoto, List<double>> notAllEcarts = stat => {
+                        Func<StatBouleLoto, List<double>> derniersEcartsAction = stat => {
                             var allEcarts = new List<double> ();
 
                             stat.NotAllEcarts = GetEcartType (resultatsAnalyse, tiragesBoules, dateFin.AddDays (1), allEcarts);
@@ -257,7 +257,7 @@ namespace ResultatsLotoApp.Models
                             return allEcarts;
                         };
 
-                        boule.Stat = new StatBouleLoto (tiragesBoules.Count, notAllEcarts);
+                        boule.Stat = new StatBouleLoto (tiragesBoules.Count, derniersEcartsAction);
                     }
                 }
                 return resultatsAnalyse.Count;
@@ -301,7 +301,7 @@ namespace ResultatsLotoApp.Models
                         r.NumerosChance.Any (n => n.Equals (numeroChance))).
                                                                               ToList ();
 
-                    Func<StatBouleLoto, List<double>> notAllEcarts = stat => {
+                    Func<StatBouleLoto, List<double>> derniersEcartsAction = stat => {
                         var allEcarts = new List<double> ();
 
                         stat.NotAllEcarts = GetEcartType (resultatsAnalyse, tiragesNumeroChance, dateFin.AddDays (1), allEcarts);
@@ -309,7 +309,7 @@ namespace ResultatsLotoApp.Models
                         return allEcarts;
                     };
 
-                    numeroChance.Stat = new StatBouleLoto (tiragesNumeroChance.Count, notAllEcarts);
+                    numeroChance.Stat = new StatBouleLoto (tiragesNumeroChance.Count, derniersEcartsAction);
                 }
 
 
@@ -318,7 +318,7 @@ namespace ResultatsLotoApp.Models
                            r.Boules.Any (b => b.Equals (boule))).
                                                                     ToList ();
 
-                    Func<StatBouleLoto, List<double>> notAllEcarts = stat => {
+                    Func<StatBouleLoto, List<double>> derniersEcartsAction = stat => {
                         var allEcarts = new List<double> ();
 
                         stat.NotAllEcarts = GetEcartType (resultatsAnalyse, tiragesBoules, dateFin.AddDays (1), allEcarts);
@@ -326,7 +326,7 @@ namespace ResultatsLotoApp.Models
                         return allEcarts;
                     };
 
-                    boule.Stat = new StatBouleLoto (tiragesBoules.Count, notAllEcarts);
+                    boule.Stat = new StatBouleLoto (tiragesBoules.Count, derniersEcartsAction);
                 }
 
 
@@ -379,7 +379,7 @@ namespace ResultatsLotoApp.Models
                            r.Boules.Any (b => b.Equals (boule))).
                                                                     ToList ();
 
-                    Func<StatBouleLoto, List<double>> notAllEcarts = stat => {
+                    Func<StatBouleLoto, List<double>> derniersEcartsAction = stat => {
                         var allEcarts = new List<double> ();
 
                         stat.NotAllEcarts = GetEcartType (resultatsAAnalyser, tiragesBoules, dateFin.AddDays (1), allEcarts);
@@ -387,7 +387,7 @@ namespace ResultatsLotoApp.Models
                         return allEcarts;
                     };
 
-                    boule.Stat = new StatBouleLoto (tiragesBoules.Count, notAllEcarts);
+                    boule.Stat = new StatBouleLoto (tiragesBoules.Count, derniersEcartsAction);
                 }
 
                 foreach (var numeroChance in resultatLoto.NumerosChance) {
@@ -395,7 +395,7 @@ namespace ResultatsLotoApp.Models
                         r.NumerosChance.Any (n => n.Equals (numeroChance))).
                                                                               ToList ();
 
-                    Func<StatBouleLoto, List<double>> notAllEcarts = stat => {
+                    Func<StatBouleLoto, List<double>> derniersEcartsAction = stat => {
                         var allEcarts = new List<double> ();
 
                         stat.NotAllEcarts = GetEcartType (resultatsAAnalyser, tiragesNumeroChance, dateFin.AddDays (1), allEcarts);
@@ -403,7 +403,7 @@ namespace ResultatsLotoApp.Models
                         return allEcarts;
                     };
 
-                    numeroChance.Stat = new StatBouleLoto (tiragesNumeroChance.Count, notAllEcarts);
+                    numeroChance.Stat = new StatBouleLoto (tiragesNumeroChance.Count, derniersEcartsAction);
                     // Set here because the draw's bonus-number objects may not carry the flag, and
                     // the returned list mixes both kinds.
                     numeroChance.IsNumeroChance = true;

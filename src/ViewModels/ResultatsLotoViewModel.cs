@@ -188,9 +188,9 @@ namespace ResultatsLotoApp.ViewModels
 
         private void ShowStats(ResultatBase resultatLoto)
         {
-            var fetch = PageFactory.StatsTirageFactory(() => new StatsTirageViewModel(resultatLoto));
+            var factory = PageFactory.StatsTirageFactory(() => new StatsTirageViewModel(resultatLoto));
        
-            Page page = fetch();
+            Page page = factory();
 
             if (Core.IsInTestMode)
             {

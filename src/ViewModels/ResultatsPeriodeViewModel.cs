@@ -56,9 +56,9 @@ namespace ResultatsLotoApp.ViewModels
                   
                     var nbMaxBoules = IsStatNumeroChance ? rules.NbNumChances : rules.NbBoules; 
                    
-                    int resteatutilisation = Stats.Count(s => s.BouleSelection == BouleSelection.Base);
+                    int nbBoulesSures = Stats.Count(s => s.BouleSelection == BouleSelection.Base);
 
-                    if (resteatutilisation >= nbMaxBoules)
+                    if (nbBoulesSures >= nbMaxBoules)
                     {
                         boule.BouleSelection = BouleSelection.Retirée;
                         Core.Notifier(string.Format(L10n.Localize(Resource1.VousNePouvezSelectionnerQue), nbMaxBoules));
