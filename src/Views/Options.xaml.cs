@@ -21,8 +21,8 @@ namespace ResultatsLotoApp.Views
             this.lbDateFin.Text = L10n.Localize(ResultatsLotoApp.Resources.ResourceViews.DateFin);
             this.btValider.Text=L10n.Localize(ResultatsLotoApp.Resources.ResourceViews.Valider);
 
-            this.picker1.Format = L10n.CurrentCulture().DateTimeFormat.ShortDatePattern;
-            this.picker2.Format = L10n.CurrentCulture().DateTimeFormat.ShortDatePattern;
+            this.pickerDateDebut.Format = L10n.CurrentCulture().DateTimeFormat.ShortDatePattern;
+            this.pickerDateFin.Format = L10n.CurrentCulture().DateTimeFormat.ShortDatePattern;
         }
 
         protected override void OnAppearing()

@@ -21,8 +21,8 @@ namespace ResultatsLotoApp.Views
             {
                 this.adView.IsVisible = false;
             }
-            colNumero.Title = string.Format(rules.HeaderDataGridNumChance, 1);
-            colNumero2.Title = string.Format(rules.HeaderDataGridNumChance, 2);
+            colChance1.Title = string.Format(rules.HeaderDataGridNumChance, 1);
+            colChanceNumero2.Title = string.Format(rules.HeaderDataGridNumChance, 2);
             colSelect.Title = ResourceViews.GridSeriesSelect;
             first = true;
         }

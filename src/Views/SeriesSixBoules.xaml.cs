@@ -19,7 +19,7 @@ namespace ResultatsLotoApp.Views
 			var rules = GameRules.GetRules();
 			if (rules.IsPayant)
 				this.adView.IsVisible = false;
-			this.colNumero.Title = rules.HeaderDataGridNumChance;
+			this.colChance1.Title = rules.HeaderDataGridNumChance;
 			this.colSelect.Title = L10n.Localize(ResourceViews.GridSeriesSelect);
 
 			SeriesSixBoules.first = true;
